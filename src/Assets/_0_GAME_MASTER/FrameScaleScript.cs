@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class FrameScaleScript : MonoBehaviour {
+    [NonSerialized]
+    public static int pixelx;
+    [NonSerialized]
+    public static int pixely;
+    private float scalex;
+    private float scaley;
+    private int originalsh;
+    private int originalsw;
+    private float screenratio;
+
+    // Use this for initialization
+    public virtual void Start () {
+
+        originalsh = Screen.height;
+        originalsw = Screen.width;
+        screenratio = originalsh / 10;
+
+        scalex = pixelx / screenratio;
+        scaley = pixely / screenratio;
+        var tempvector = transform.localScale;
+        var temp = scalex;
+        tempvector.x = temp;
+        transform.localScale = tempvector;
+        temp = scaley;
+        tempvector = transform.localScale;
+        tempvector.y = temp;
+        transform.localScale = tempvector;
+    }
+    
+    // Update is called once per frame
+    public virtual void Update () {
+        
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class GameBgScaleScript : MonoBehaviour {
+    public int pixelx;
+    public int pixely;
+    private float scalex;
+    private float scaley;
+    private int originalsh;
+    private int originalsw;
+    private float screenratio;
+    // Use this for initialization
+    public virtual void Start () {
+
+        originalsh = Screen.height;
+        originalsw = Screen.width; 
+        screenratio = originalsh / 10; // because cube scale only goes to 10
+        pixelx = originalsw;
+        pixely = pixelx*1366/768;
+        scalex = pixelx / screenratio;
+        scaley = pixely / screenratio;
+        var tempvector = transform.localScale;
+        var temp = scalex;
+        tempvector.x = temp;
+        transform.localScale = tempvector;
+        temp = scaley;
+        tempvector = transform.localScale;
+        tempvector.y = temp;
+        transform.localScale = tempvector;
+
+
+        
+    }
+}

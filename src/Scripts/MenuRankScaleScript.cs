@@ -1,0 +1,67 @@
+using UnityEngine;
+
+public class MenuRankScaleScript : MonoBehaviour {
+	
+	public static int pixelx;
+	public static int pixely;
+	float scalex;
+	float scaley;
+	
+	int originalsh;
+	int originalsw;
+	float screenratio;
+	
+	static MasterScript masterScript;
+	
+	private const float animateRate = 0.02f;
+	private const float animateTime = 0.2f; 
+	static readonly float animateCount = animateRate/animateTime;
+	
+	int stepCounter = 0; 
+	
+	static Vector3 offsetRangeInVector3 = new Vector3(0, 0, 0);
+	static float tempxrange;
+	static float tempyrange;
+
+
+	// Use this for initialization
+	public void Start () {
+	 	originalsh = Screen.height;
+		originalsw = Screen.width;
+		
+		screenratio = originalsh/10;
+		
+		scalex = pixelx/screenratio;
+		scaley = pixely/screenratio;
+		Vector3 scale = transform.localScale;
+		scale.x = scalex;
+		scale.y = scaley;
+		transform.localScale = scale;
+		
+		if(masterScript == null)
+			masterScript = (MasterScript) GameObject.Find("GameMaster").GetComponent("MasterScript");
+		
+		if (offsetRangeInVector3 == new Vector3(0, 0, 0))
+		{
+			offsetRangeInVector3 = Camera.main.ScreenToWorldPoint(new Vector3(
+				(originalsw/2 + masterScript.buttonwoffset),
+				(originalsh/2 + masterScript.buttonhoffset),
+				0));
+			tempxrange = offsetRangeInVector3.x*animateCount;
+			tempyrange = offsetRangeInVector3.y*animateCount;
+		}
+	}
+	
+	public void OnClicked ()
+	{
+		if (name == SettingsScript.MENU_RANK_PNG_NAME[0])
+		{
+			HeyzapLib.showLeaderboards();
+		}
+		else if (name == SettingsScript.MENU_RANK_PNG_NAME[1])
+		{
+			masterScript.gameState = 3;
+			masterScript.StartCoroutine(masterScript.LoadGamePage());
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ScoreMenuScaleScript : MonoBehaviour {
+	
+	public float pixelx;
+	public float pixely;
+	float scalex;
+	float scaley;
+	
+	int originalsh;
+	int originalsw;
+	float screenratio;
+	
+	MasterScript masterScript;
+
+	// Use this for initialization
+	public void Start () {
+	 	originalsh = Screen.height;
+		originalsw = Screen.width;
+		
+		screenratio = originalsh/10;
+		
+		scalex = pixelx/screenratio;
+		scaley = pixely/screenratio;
+		Vector3 scale = transform.localScale;
+		scale.x = scalex;
+		scale.y = scaley;
+		transform.localScale = scale;
+		
+		if(masterScript == null)
+			masterScript = (MasterScript) GameObject.Find("GameMaster").GetComponent("MasterScript");
+	}
+	
+	public void OnClicked ()
+	{
+		masterScript.gameState = 4;
+		masterScript.StartCoroutine(masterScript.LoadGamePage());
+		this.enabled = false;
+	}
+}
