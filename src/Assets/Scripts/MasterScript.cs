@@ -72,6 +72,8 @@ public class MasterScript : MonoBehaviour
     BgScaleScript menuBgScript;
     public MenuAnimationScript menuAnimationScript;
     public AudioClip[] soundeffect;
+    public float[] soundEffectVolume = {1, 1, 1, 1, 1};
+    public float[] soundEffectVolumePlayableWrong = {1, 1, 1, 1, 1};
     public bool showHeyzapInstallSplash = false;
     public string iosAppStoreId = "YOUR_APP_STORE_ID";
     public string iosUrlScheme = "com.example.puzzle";
@@ -168,7 +170,7 @@ public class MasterScript : MonoBehaviour
 
         float checkinsize_w = buttonsize_w * 3 / 4;
         float checkinsize_h = checkinsize_w * 81 / 183;
-        Vector3 checkinposition = Camera.main.ScreenToWorldPoint(new Vector3(0 + checkinsize_w * 6 / 10, 0 - checkinsize_h / 2, secondlayer));
+        Vector3 checkinposition = Camera.main.ScreenToWorldPoint(new Vector3(0 + checkinsize_w * 6 / 10, 0 + checkinsize_h / 2, secondlayer));
         UnityEngine.Object.Instantiate(menuHeyzapCheckinPrefab, checkinposition, Quaternion.identity);
         MenuHeyzapCheckinScaleScript menuHeyzapCheckinScript = (MenuHeyzapCheckinScaleScript)(GameObject.Find("Menu Heyzap Checkin Prefab(Clone)").GetComponent("MenuHeyzapCheckinScaleScript"));
         MenuHeyzapCheckinScaleScript.pixelx = (int)checkinsize_w;
@@ -781,7 +783,7 @@ public class MasterScript : MonoBehaviour
                 Application.Quit();
             else if (gameState == 2)
             {
-                if (!((GetComponent(typeof(TimerScript)) as TimerScript).counterTotalTime <= 3) && !pauseGameBoolean)
+                if (!((GetComponent(typeof(TimerScript)) as TimerScript).counterTotalTime < 3) && !pauseGameBoolean)
                 {
                     gameBoard.pause();
                     PauseGame();

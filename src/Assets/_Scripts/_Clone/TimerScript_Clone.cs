@@ -90,7 +90,7 @@ public class TimerScript : MonoBehaviour
 		}
 		
 		//開始記時
-		if (counterBoolean == false && counterTotalTime > 3)
+		if (counterBoolean == false && counterTotalTime >= 3)
 		{
 			//000.00
 			var now = (int) (MasterScript.gameBoard .getGameTime() * 100);
