@@ -7,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test loads a fresh scene through the player, with empty PlayerPrefs, and reads what the game printed.
-public abstract class Scene
+// The engine logs a script's exception and goes on, as Unity does: a test fails on one.
+public abstract class Scene : IDisposable
 {
     protected readonly StringWriter log = new StringWriter();
     protected MasterScript master;
@@ -17,6 +18,11 @@ public abstract class Scene
         Console.SetOut(log);
         master = Player.Load(480, 800, RuntimePlatform.Android, null);
         Player.Wait(1);
+    }
+
+    public void Dispose()
+    {
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     protected static Vector2 Letter(int index)
