@@ -141,8 +141,14 @@ public static class Player
             Wait(0);
             return;
         }
-        var p = target.transform.position;
-        Click(p.x * Screen.height / 10 + Screen.width / 2f, p.y * Screen.height / 10 + Screen.height / 2f);
+        var centre = ToScreen(target.transform.position);
+        Click(centre.x, centre.y);
+    }
+
+    // The pixel of a world point: the inverse of Camera.ScreenToWorldPoint.
+    static Vector2 ToScreen(Vector3 world)
+    {
+        return new Vector2(world.x * Screen.height / 10 + Screen.width / 2f, world.y * Screen.height / 10 + Screen.height / 2f);
     }
 
     // A click at pixel (x, y), origin bottom-left.
@@ -177,9 +183,10 @@ public static class Player
             if (renderer == null || !renderer.enabled)
                 continue;
             Vector3 p = go.transform.position, s = go.transform.localScale;
+            var corner = ToScreen(new Vector3(p.x - s.x / 2, p.y - s.y / 2, 0));
             var material = renderer.sharedMaterial;
             text.AppendLine(string.Format(CultureInfo.InvariantCulture, "  {0} [{1}] ({2:0.#}, {3:0.#}, {4:0.#}, {5:0.#}) {6} {7} {8}", go.name, go.tag,
-                (p.x - s.x / 2) * Screen.height / 10 + Screen.width / 2f, (p.y - s.y / 2) * Screen.height / 10 + Screen.height / 2f,
+                corner.x, corner.y,
                 s.x * Screen.height / 10, s.y * Screen.height / 10, material == null ? "-" : material.name,
                 material == null || material.mainTexture == null ? "-" : material.mainTexture.name, material == null ? "-" : material.mainTextureOffset.ToString()));
         }
