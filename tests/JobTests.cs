@@ -203,6 +203,11 @@ public class JobTests : Scene
         PlayerPrefs.SetString("playerName21", "ANN");
         PlayerPrefs.SetFloat("playerTimeRecord22", 9.75f);
         PlayerPrefs.SetString("playerName22", "BO");
+        for (int row = 3; row <= 10; row++)
+        {
+            PlayerPrefs.SetFloat("playerTimeRecord2" + row, 10 + row);
+            PlayerPrefs.SetString("playerName2" + row, "JO");
+        }
         PlayerPrefs.SetFloat("playerTimeRecord31", 20);
         PlayerPrefs.SetString("playerName31", "CY");
         Player.Tap("ButtonHighScore");
@@ -216,11 +221,16 @@ public class JobTests : Scene
         Assert.Equal("Mats/MID/Score/ScoreNameYellow Mat", GameObject.Find("Level2No 1 0digit").renderer.sharedMaterial.name);
         Assert.Equal("Mats/MID/Score/ScoreNameWhite Mat", GameObject.Find("Level2No 2 0digit").renderer.sharedMaterial.name);
         Assert.Null(GameObject.Find("Level2No 2 2digit"));
+        Assert.Equal("Mats/MID/Score/ScoreNameWhite Mat", GameObject.Find("Level2No 10 1digit").renderer.sharedMaterial.name);
+        Assert.NotNull(GameObject.Find("Level2No 10 Time 3digit"));
 
         Player.Tap("Button9");
         Player.Wait(0);
         Assert.Null(GameObject.Find("Level2No 1 0digit"));
         Assert.NotNull(GameObject.Find("Level3No 1 1digit"));
+        Player.Tap("Button4");
+        Player.Wait(0);
+        Assert.NotNull(GameObject.Find("Level2No 10 1digit"));
 
         Player.Tap("ScoreResetButton");
         Player.Wait(0);

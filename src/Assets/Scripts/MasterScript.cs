@@ -401,7 +401,7 @@ public class MasterScript : MonoBehaviour
         dotheight = dotwidth;
         rightanchor = originalsw/2 + frameoriginaw/2 - sideoffset;
 
-        for (int i = 1; i < 10;i++)
+        for (int i = 1; i <= 10;i++)
         {
             if (PlayerPrefs.GetFloat("playerTimeRecord" + gameLevel + i) < 1000)
             {
@@ -542,7 +542,7 @@ public class MasterScript : MonoBehaviour
         dotheight = dotwidth;
         rightanchor = originalsw / 2 + frameoriginaw / 2 - sideoffset;
 
-        for (int i = 1; i < 10; i++)
+        for (int i = 1; i <= 10; i++)
         {
             if (PlayerPrefs.GetFloat("playerTimeRecord" + gameLevel + i) < 1000)
             {
