@@ -43,6 +43,7 @@ public class JobTests : Scene
         Assert.NotNull(GameObject.Find("Counter Prefab(Clone)"));
         Assert.Equal(new[] { "ButtonHome", "ButtonRestart", "ButtonPause", "ButtonSound" }, Tagged("OptionButton").Select(o => o.name));
         Assert.Equal(6, Tagged("Timer").Length);
+        Assert.NotNull(GameObject.Find("TimerDigitDot"));
         Assert.Equal(Enumerable.Range(0, 9).Select(Letter).OrderBy(v => v.y).ThenBy(v => v.x),
             Tagged("PlayableButton").Select(b => b.renderer.material.mainTextureOffset).OrderBy(v => v.y).ThenBy(v => v.x));
         for (int i = 0; i < 3; i++)
@@ -83,7 +84,7 @@ public class JobTests : Scene
         Assert.Equal(time, MasterScript.gameBoard.getGameTime());
         Assert.Empty(Tagged("PlayableButton"));
         Assert.True(((InputPlayerNameScript)master.GetComponent("InputPlayerNameScript")).enabled);
-        Assert.Contains("Button (150, 317.5, 180, 60) " + Mathf.Floor(time * 100) / 100, Player.Show());
+        Assert.Contains("Button (150, 317.5, 180, 60) " + Mathf.Round(time * 100) / 100, Player.Show());
     }
 
     [Fact]

@@ -16,7 +16,7 @@ public class FenceScaleScript : MonoBehaviour {
 	 	originalsh = Screen.height;
 		originalsw = Screen.width;
 		
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		
 		scalex = pixelx/screenratio;
 		scaley = pixely/screenratio;

@@ -18,7 +18,7 @@ public class MenuBgScaleScript : MonoBehaviour {
 	 	originalsh = Screen.height;
 		originalsw = Screen.width;
 		
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		
 		pixelx = originalsw;
 		pixely = pixelx*1366/768;

@@ -32,7 +32,7 @@ public class MenuLevelScaleScript : MonoBehaviour {
 	 	originalsh = Screen.height;
 		originalsw = Screen.width;
 		
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		
 		scalex = pixelx/screenratio;
 		scaley = pixely/screenratio;

@@ -29,7 +29,7 @@ public class MenuRankScaleScript : MonoBehaviour {
 	 	originalsh = Screen.height;
 		originalsw = Screen.width;
 		
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		
 		scalex = pixelx/screenratio;
 		scaley = pixely/screenratio;

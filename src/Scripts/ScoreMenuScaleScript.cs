@@ -18,7 +18,7 @@ public class ScoreMenuScaleScript : MonoBehaviour {
 	 	originalsh = Screen.height;
 		originalsw = Screen.width;
 		
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		
 		scalex = pixelx/screenratio;
 		scaley = pixely/screenratio;

@@ -19,7 +19,7 @@ public class ScoreResetScaleScript : MonoBehaviour {
 	 	originalsh = Screen.height;
 		originalsw = Screen.width;
 		
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		
 		scalex = pixelx/screenratio;
 		scaley = pixely/screenratio;

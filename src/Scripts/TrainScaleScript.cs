@@ -18,7 +18,7 @@ public class TrainScaleScript : MonoBehaviour {
 	 	originalsh = Screen.height;
 		originalsw = Screen.width;
 		
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		
 		pixelx = originalsw;
 		pixely = pixelx*59/768;

@@ -48,7 +48,7 @@ public static class Player
         master.playablebuttonprefab = Prefab<PlayableButtonScaleScript>("Playable Prefab", "PlayableButton");
         master.frameprefab = Prefab<FrameScaleScript>("Frame Prefab", "Frame");
         master.timerprefab = Prefab<TimerScaleScript>("Timer Prefab", "Timer");
-        master.timerdotprefab = Prefab<TimerDotScaleScript>("Timer Dot Prefab ", "Timer");
+        master.timerdotprefab = Prefab<TimerDotScaleScript>("Timer Dot Prefab", "Timer");
         master.optionbuttonprefab = Prefab<OptionButtonScaleScript>("Option Prefab", "OptionButton");
         master.displayprefab = Prefab<DisplayScaleScript>("Display Prefab", "DisplayButton");
         master.pasuetransparentbgprefab = Prefab<PauseBgScaleScript>("Pause Bg Prefab", "PauseButton");

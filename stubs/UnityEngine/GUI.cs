@@ -9,6 +9,18 @@ namespace UnityEngine
         MiddleCenter
     }
 
+    public enum EventType
+    {
+        Repaint
+    }
+
+    // The engine calls OnGUI once a frame, for all of that frame's GUI events: that call is the frame's repaint.
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
+
     public class GUIStyle
     {
         public Font font;

@@ -14,7 +14,7 @@ public class BgScaleScript : MonoBehaviour {
 	public virtual void  Start (){
 		originalsh = Screen.height;
 		originalsw = Screen.width;
-		screenratio = originalsh/10;
+		screenratio = originalsh/10f;
 		pixelx = originalsw;
 		pixely = pixelx*1366/768;
 		scalex = pixelx/screenratio;

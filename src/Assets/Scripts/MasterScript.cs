@@ -65,9 +65,9 @@ public class MasterScript : MonoBehaviour
     public float buttonhoffset;
 	public int gameState=0;
     public int gameLevel=0;
-    public int penaltyTime=0;
+    public float penaltyTime=0;
 	public bool penaltyTimeBoolean = false;
-	public int penaltyTempTime;
+	public float penaltyTempTime;
     public bool pauseGameBoolean=false;
     BgScaleScript menuBgScript;
     public MenuAnimationScript menuAnimationScript;
@@ -243,7 +243,7 @@ public class MasterScript : MonoBehaviour
         //timer dot
         timerposition = Camera.main.ScreenToWorldPoint(new Vector3(swoffset + timerwidth * 3 + timerdotsize * 2.5f + timerwoffset / 2, originalsh - (shoffset * 2 + optionsize + timerheight - timerwoffset / 2), secondlayer));
 		UnityEngine.Object.Instantiate(timerdotprefab, timerposition, Quaternion.identity);
-		TimerDotScaleScript timerdotscript = (TimerDotScaleScript)(GameObject.Find("Timer Dot Prefab (Clone)").GetComponent("TimerDotScaleScript"));
+		TimerDotScaleScript timerdotscript = (TimerDotScaleScript)(GameObject.Find("Timer Dot Prefab(Clone)").GetComponent("TimerDotScaleScript"));
 		timerdotscript.name = "TimerDigit" + "Dot";
 		TimerDotScaleScript.pixelx = (int)timerwoffset;
 		TimerDotScaleScript.pixely = (int)timerwoffset;
@@ -765,7 +765,7 @@ public class MasterScript : MonoBehaviour
             (GetComponent(typeof(InputPlayerNameScript)) as InputPlayerNameScript).recordSaved = false;
         }
 		if(penaltyTimeBoolean){
-			penaltyTime = (int)( Time.realtimeSinceStartup - penaltyTempTime);
+			penaltyTime = ( Time.realtimeSinceStartup - penaltyTempTime);
 			if(penaltyTime>0.25f){
 				penaltyTime = 0;
 				penaltyTimeBoolean=false;
@@ -1153,7 +1153,7 @@ public class MasterScript : MonoBehaviour
             displayprefab.renderer.material = (Material)(Resources.Load("Mats/LD/InGame/Display Mat", typeof(Material)));
             pasuetransparentbgprefab.renderer.material = (Material)(Resources.Load("Mats/LD/InGame/Pause Transparent Mat", typeof(Material)));
             pausecontinueprefab.renderer.material = (Material)(Resources.Load("Mats/LD/InGame/Pause Continue Mat", typeof(Material)));
-            pausemenuprefab.renderer.material = (Material)(Resources.Load("Mats/MID/InGame/Pause Menu Mat", typeof(Material)));
+            pausemenuprefab.renderer.material = (Material)(Resources.Load("Mats/LD/InGame/Pause Menu Mat", typeof(Material)));
             counterPrefab.renderer.material = (Material)(Resources.Load("Mats/LD/InGame/Counter Mat", typeof(Material)));
         }
     }

@@ -15,7 +15,7 @@ public class CounterScaleScript : MonoBehaviour {
         originalsh = Screen.height;
         originalsw = Screen.width;
         
-        cubescreenratio = originalsh / 10; // because cube scale only goes to 10
+        cubescreenratio = originalsh / 10f; // because cube scale only goes to 10
 
         pixelx = originalsw / 2;
         pixely = pixelx;

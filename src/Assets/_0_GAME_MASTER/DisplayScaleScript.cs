@@ -32,7 +32,7 @@ public class DisplayScaleScript : MonoBehaviour {
 
         originalsh = Screen.height;
         originalsw = Screen.width;
-        screenratio = originalsh / 10;
+        screenratio = originalsh / 10f;
 
         scale = pixelx / screenratio;
 

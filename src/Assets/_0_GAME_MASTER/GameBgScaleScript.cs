@@ -15,7 +15,7 @@ public class GameBgScaleScript : MonoBehaviour {
 
         originalsh = Screen.height;
         originalsw = Screen.width; 
-        screenratio = originalsh / 10; // because cube scale only goes to 10
+        screenratio = originalsh / 10f; // because cube scale only goes to 10
         pixelx = originalsw;
         pixely = pixelx*1366/768;
         scalex = pixelx / screenratio;

@@ -170,7 +170,7 @@ public class InputPlayerNameScript : MonoBehaviour
 		GUI.DrawTexture(new Rect(fontBorderRect), frameTexture);
 		
 		GUI.Button(new Rect(timeRect),
-		           "" + (Mathf.Floor(MasterScript.gameBoard.getGameTime() * 100) / 100),
+		           "" + (Mathf.Round(MasterScript.gameBoard.getGameTime() * 100) / 100),
 		           GUI.skin.label);
 		
 		if (recordSaved == false && Mathf.Round(MasterScript.gameBoard .getGameTime() * 100) / 100 < PlayerPrefs .GetFloat("playerTimeRecord" + masterScript .gameLevel + "" + 10 ))

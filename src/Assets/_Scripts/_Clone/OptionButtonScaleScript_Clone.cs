@@ -23,7 +23,7 @@ public class OptionButtonScaleScript : MonoBehaviour
 		originalsh  = Screen.height;
 		originalsw  = Screen.width;
 
-		screenratio = originalsh / 10;
+		screenratio = originalsh / 10f;
 
 		scale       = pixelx / screenratio;
 		

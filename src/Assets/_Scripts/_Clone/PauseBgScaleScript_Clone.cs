@@ -21,7 +21,7 @@ public class PauseBgScaleScript : MonoBehaviour
 		originalsh  = Screen.height;
 		originalsw  = Screen.width;
 		
-		cubescreenratio = originalsh / 10;
+		cubescreenratio = originalsh / 10f;
 		
 		cubescalex  = originalsw / cubescreenratio;
 		cubescaley  = originalsh / cubescreenratio;

@@ -26,7 +26,7 @@ public class PauseContinueScaleScript : MonoBehaviour
 		pixely = pixelx * 222 / 1024;
 		
 
-		screenratio = originalsh / 10;
+		screenratio = originalsh / 10f;
 		
 		scalex      = pixelx / screenratio;
 		scaley      = pixely / screenratio;

@@ -25,7 +25,7 @@ public class PauseMenuScaleScript : MonoBehaviour
 		pixely = pixelx * 199 / 512 ;
 		
 		
-		screenratio = originalsh / 10;
+		screenratio = originalsh / 10f;
 		
 		scalex      = pixelx / screenratio;
 		scaley      = pixely / screenratio;

@@ -23,7 +23,7 @@ public class PlayableButtonScaleScript : MonoBehaviour
 		originalsh  = Screen.height;
 		originalsw  = Screen.width;
 		
-		cubescreenratio = originalsh / 10;
+		cubescreenratio = originalsh / 10f;
 		
 		cubescalex  = cubepixelx / cubescreenratio;
 		cubescalez  = cubepixelx / cubescreenratio;
@@ -58,7 +58,7 @@ public class PlayableButtonScaleScript : MonoBehaviour
 
 			masterScript .penaltyTimeBoolean = true;
 
-			masterScript .penaltyTempTime    = (int) Time .realtimeSinceStartup;
+			masterScript .penaltyTempTime    = Time .realtimeSinceStartup;
 
 		}
 	}

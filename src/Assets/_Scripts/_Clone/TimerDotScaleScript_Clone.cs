@@ -21,7 +21,7 @@ public class TimerDotScaleScript : MonoBehaviour
 		originalsh  = Screen.height;
 		originalsw  = Screen.width;
 		
-		screenratio = originalsh / 10;
+		screenratio = originalsh / 10f;
 		
 		scalex      = pixelx / screenratio;
 		scaley      = pixely / screenratio;

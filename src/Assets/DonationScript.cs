@@ -3,8 +3,8 @@ using UnityEngine;
 
 [System.Serializable]
 public class DonationScript : MonoBehaviour {
-    public int sW=Screen.width;
-    public int sH=Screen.height;
+    public int sW;
+    public int sH;
     public Texture2D donateImage;
     public float originalWidth;
     public float originalHeight;
@@ -18,6 +18,8 @@ public class DonationScript : MonoBehaviour {
     public float offSet = 0;
     // Use this for initialization
     public virtual void Start () {
+        sW=Screen.width;
+        sH=Screen.height;
         originalWidth = 380 * sW / 1080;
         originalHeight = 117 * originalWidth / 380;
         multiplierRatio = 0.0015f;
@@ -29,8 +31,10 @@ public class DonationScript : MonoBehaviour {
 
 
     public virtual void OnGUI () {
-        multiplier += multiplierRatio;
-        if (multiplier >= 1.1f || multiplier <= 1) multiplierRatio= -1 * multiplierRatio;
+        if (Event.current.type == EventType.Repaint) {
+            multiplier += multiplierRatio;
+            if (multiplier >= 1.1f || multiplier <= 1) multiplierRatio= -1 * multiplierRatio;
+        }
         width = originalWidth*multiplier;
         height = originalHeight*multiplier;
         if(GUI.Button(new Rect(offSet, offSet, width, height), donateImage, "border"))
