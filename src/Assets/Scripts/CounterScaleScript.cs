@@ -25,12 +25,8 @@ public class CounterScaleScript : MonoBehaviour {
 
         var tempvector = transform.localScale;
 
-        var temp = scalex;
-        tempvector.x = temp;
-        transform.localScale = tempvector;
-        temp = scaley;
-        tempvector = transform.localScale;
-        tempvector.y = temp;
+        tempvector.x = scalex;
+        tempvector.y = scaley;
         transform.localScale = tempvector;
         
     }

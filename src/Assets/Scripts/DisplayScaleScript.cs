@@ -37,12 +37,8 @@ public class DisplayScaleScript : MonoBehaviour {
         scale = pixelx / screenratio;
 
         var tempvector = transform.localScale;
-        var temp = scale;
-        tempvector.x = temp;
-        transform.localScale = tempvector;
-        temp = scale;
-        tempvector = transform.localScale;
-        tempvector.y = temp;
+        tempvector.x = scale;
+        tempvector.y = scale;
         transform.localScale = tempvector;
 
         if (masterScript == null) masterScript = (MasterScript)GameObject.Find("GameMaster").GetComponent("MasterScript");
@@ -69,12 +65,8 @@ public class DisplayScaleScript : MonoBehaviour {
         scale = pixelx / screenratio;
 
         var tempvector = transform.localScale;
-        var temp = scale;
-        tempvector.x = temp;
-        transform.localScale = tempvector;
-        temp = scale;
-        tempvector = transform.localScale;
-        tempvector.y = temp;
+        tempvector.x = scale;
+        tempvector.y = scale;
         transform.localScale = tempvector;
         scaleseccounter -= 1;
         if(scaleseccounter <= 0){
@@ -92,12 +84,8 @@ public class DisplayScaleScript : MonoBehaviour {
             scale = pixelx / screenratio;
 
             var tempvector = transform.localScale;
-            var temp = scale;
-            tempvector.x = temp;
-            transform.localScale = tempvector;
-            temp = scale;
-            tempvector = transform.localScale;
-            tempvector.y = temp;
+            tempvector.x = scale;
+            tempvector.y = scale;
             transform.localScale = tempvector;
         }
         else if (positionnum == 1)
@@ -105,12 +93,8 @@ public class DisplayScaleScript : MonoBehaviour {
             pixelx = masterScript.displaybigsize;
             scale = pixelx / screenratio;
             var tempvector = transform.localScale;
-            var temp = scale;
-            tempvector.x = temp;
-            transform.localScale = tempvector;
-            temp = scale;
-            tempvector = transform.localScale;
-            tempvector.y = temp;
+            tempvector.x = scale;
+            tempvector.y = scale;
             transform.localScale = tempvector;
         }
         else if(positionnum == -2) Scale(false);
@@ -140,12 +124,8 @@ public class DisplayScaleScript : MonoBehaviour {
             scale = pixelx / screenratio;
 
             var tempvector = transform.localScale;
-            var temp = scale;
-            tempvector.x = temp;
-            transform.localScale = tempvector;
-            temp = scale;
-            tempvector = transform.localScale;
-            tempvector.y = temp;
+            tempvector.x = scale;
+            tempvector.y = scale;
             transform.localScale = tempvector;
             scaleseccounter -= 1;
         }else if(stepsize < 0) Destroy(gameObject);

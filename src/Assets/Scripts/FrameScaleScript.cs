@@ -23,12 +23,8 @@ public class FrameScaleScript : MonoBehaviour {
         scalex = pixelx / screenratio;
         scaley = pixely / screenratio;
         var tempvector = transform.localScale;
-        var temp = scalex;
-        tempvector.x = temp;
-        transform.localScale = tempvector;
-        temp = scaley;
-        tempvector = transform.localScale;
-        tempvector.y = temp;
+        tempvector.x = scalex;
+        tempvector.y = scaley;
         transform.localScale = tempvector;
     }
     

@@ -21,12 +21,8 @@ public class GameBgScaleScript : MonoBehaviour {
         scalex = pixelx / screenratio;
         scaley = pixely / screenratio;
         var tempvector = transform.localScale;
-        var temp = scalex;
-        tempvector.x = temp;
-        transform.localScale = tempvector;
-        temp = scaley;
-        tempvector = transform.localScale;
-        tempvector.y = temp;
+        tempvector.x = scalex;
+        tempvector.y = scaley;
         transform.localScale = tempvector;
 
 

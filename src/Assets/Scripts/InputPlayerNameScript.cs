@@ -160,8 +160,6 @@ public class InputPlayerNameScript : MonoBehaviour
 	
 	public virtual void OnGUI( )
 	{
-		bool dummyTrue = true;
-		
 		GUI.skin.textField.font = fontSize[fontIndex];
 		GUI.skin.label    .font = fontSize[fontIndex + 1];
 		
@@ -221,7 +219,7 @@ public class InputPlayerNameScript : MonoBehaviour
 				masterScript  .pauseGameBoolean = false;
 			}
 		}
-		else if (recordSaved == dummyTrue || Mathf .Round(MasterScript .gameBoard .getGameTime () * 100) / 100 >= PlayerPrefs .GetFloat("playerTimeRecord" + masterScript .gameLevel + "" + 10 ))
+		else if (recordSaved == true || Mathf .Round(MasterScript .gameBoard .getGameTime () * 100) / 100 >= PlayerPrefs .GetFloat("playerTimeRecord" + masterScript .gameLevel + "" + 10 ))
 		{
 			if (GUI.Button(new Rect(saveButtonRect), menuButtonTexture , GUI.skin.label))
 			{

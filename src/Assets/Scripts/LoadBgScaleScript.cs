@@ -17,11 +17,9 @@ public class LoadBgScaleScript : MonoBehaviour {
 		pixely = pixelx* 1366 / 768;
 		scalex = pixelx/screenratio;
 		scaley = pixely/screenratio;
-		Vector3 _Local1 = transform.localScale;
-		_Local1.x = scalex;
-		transform.localScale = _Local1;
-		Vector3 _Local2 = transform.localScale;
-		_Local2.y = scaley;
-		transform.localScale = _Local2;
+		Vector3 scale = transform.localScale;
+		scale.x = scalex;
+		scale.y = scaley;
+		transform.localScale = scale;
 	}
 }

@@ -49,12 +49,12 @@ public class OptionButtonScaleScript : MonoBehaviour
 		{
 			if (masterScript  .gameObject .audio .volume == 0)
 			{
-				masterScript  .gameObject .audio .volume = (float) 1;
+				masterScript  .gameObject .audio .volume = 1;
 				GameObject.Find(SettingsScript.GAME_OPTION_PNG_NAME [3]) .renderer .material .mainTextureOffset = SettingsScript.GAME_OPTION_PNG_OFFSET [3];
 			}
 			else
 			{
-				masterScript  .gameObject .audio .volume = (float) 0;
+				masterScript  .gameObject .audio .volume = 0;
 				GameObject.Find(SettingsScript.GAME_OPTION_PNG_NAME [3]) .renderer .material .mainTextureOffset = SettingsScript.GAME_OPTION_PNG_OFFSET [4];
 			}
 			
