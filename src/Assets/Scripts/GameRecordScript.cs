@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class GameRecordScript : MonoBehaviour {
 	float originalsw;
-	float origianlsh;
+	float originalsh;
 	float framew;
 	float frameh;
 	public MasterScript masterScript;
@@ -11,7 +11,7 @@ public class GameRecordScript : MonoBehaviour {
 		if (masterScript == null) masterScript = (MasterScript)GameObject.Find("GameMaster").GetComponent("MasterScript");
 		InitializePlayerPrefs();
 		originalsw = Screen.width;
-		origianlsh = Screen.height;
+		originalsh = Screen.height;
 		framew = originalsw*4/5;
 	}
 	public virtual void  InitializePlayerPrefs (){

@@ -13,7 +13,7 @@ public class MasterScript : MonoBehaviour
     private float bgshoffset;
     private float playablebuttonoffset;
     private float playablebuttonnumber;
-    private float playablebuttonpositon;
+    private float playablebuttonposition;
     private float frameposition;
     public float displaybigsize;
     public float displaysmallsize;
@@ -281,17 +281,17 @@ public class MasterScript : MonoBehaviour
 		}
 
         //playablebutton;
-        playablebuttonpositon = optionsize + timerheight + frameheight;
+        playablebuttonposition = optionsize + timerheight + frameheight;
         Vector3 temp;
         int count = 0;
         for (int j = 0; j < playablebuttonnumber; j++) {
             for (int i = 0; i < playablebuttonnumber; i++) {
-                temp = Camera.main.ScreenToWorldPoint(new Vector3(swoffset + shoffset * i + playablebuttonsize * i + playablebuttonsize / 2, originalsh - (shoffset * 3 + playablebuttonpositon + shoffset * (j + 1) + playablebuttonsize * j + playablebuttonsize / 2), secondlayer));
+                temp = Camera.main.ScreenToWorldPoint(new Vector3(swoffset + shoffset * i + playablebuttonsize * i + playablebuttonsize / 2, originalsh - (shoffset * 3 + playablebuttonposition + shoffset * (j + 1) + playablebuttonsize * j + playablebuttonsize / 2), secondlayer));
                 UnityEngine.Object.Instantiate(playablebuttonprefab, temp, Quaternion.identity);
-                PlayableButtonScaleScript playablebuttonderiptscript = (PlayableButtonScaleScript)(GameObject.Find("Playable Prefab(Clone)").GetComponent("PlayableButtonScaleScript"));
+                PlayableButtonScaleScript playablebuttonscript = (PlayableButtonScaleScript)(GameObject.Find("Playable Prefab(Clone)").GetComponent("PlayableButtonScaleScript"));
                 PlayableButtonScaleScript.cubepixelx = (int)playablebuttonsize;
-                playablebuttonderiptscript.name = "playablebutton" + (++count);
-                playablebuttonderiptscript.renderer.material.mainTextureOffset = gameBoard.getNextRandomCharOffset();
+                playablebuttonscript.name = "playablebutton" + (++count);
+                playablebuttonscript.renderer.material.mainTextureOffset = gameBoard.getNextRandomCharOffset();
             }
         }
     }
@@ -453,11 +453,11 @@ public class MasterScript : MonoBehaviour
                             break;
                         default:
                             UnityEngine.Object.Instantiate(scoreNameWhitePrefab, digitname, Quaternion.identity);
-                            NameScaleScript namewhitecript = (NameScaleScript)(GameObject.Find("NameWhite Prefab(Clone)").GetComponent("NameScaleScript"));
-                            namewhitecript.name = "Level" + gameLevel + "No " + i  + " " + j + "digit";
-                            namewhitecript.pixelx = smallscorewidth;
-                            namewhitecript.pixely = smallscorewidth;
-                            namewhitecript.renderer.material.mainTextureOffset = SettingsScript.SCORE_NAME_PNG_OFFSET[Convert.ToInt32(PlayerPrefs.GetString("playerName" + gameLevel + i)[j]) - 65];
+                            NameScaleScript namewhitescript = (NameScaleScript)(GameObject.Find("NameWhite Prefab(Clone)").GetComponent("NameScaleScript"));
+                            namewhitescript.name = "Level" + gameLevel + "No " + i  + " " + j + "digit";
+                            namewhitescript.pixelx = smallscorewidth;
+                            namewhitescript.pixely = smallscorewidth;
+                            namewhitescript.renderer.material.mainTextureOffset = SettingsScript.SCORE_NAME_PNG_OFFSET[Convert.ToInt32(PlayerPrefs.GetString("playerName" + gameLevel + i)[j]) - 65];
                             break;
                     }
                 }
@@ -594,11 +594,11 @@ public class MasterScript : MonoBehaviour
                             break;
                         default:
                             UnityEngine.Object.Instantiate(scoreNameWhitePrefab, digitname, Quaternion.identity);
-                            NameScaleScript namewhitecript = (NameScaleScript)(GameObject.Find("NameWhite Prefab(Clone)").GetComponent("NameScaleScript"));
-                            namewhitecript.name = "Level" + gameLevel + "No " + i  + " " + j + "digit";
-                            namewhitecript.pixelx = smallscorewidth;
-                            namewhitecript.pixely = smallscorewidth;
-                            namewhitecript.renderer.material.mainTextureOffset = SettingsScript.SCORE_NAME_PNG_OFFSET[Convert.ToInt32(PlayerPrefs.GetString("playerName" + gameLevel + i)[j]) - 65];
+                            NameScaleScript namewhitescript = (NameScaleScript)(GameObject.Find("NameWhite Prefab(Clone)").GetComponent("NameScaleScript"));
+                            namewhitescript.name = "Level" + gameLevel + "No " + i  + " " + j + "digit";
+                            namewhitescript.pixelx = smallscorewidth;
+                            namewhitescript.pixely = smallscorewidth;
+                            namewhitescript.renderer.material.mainTextureOffset = SettingsScript.SCORE_NAME_PNG_OFFSET[Convert.ToInt32(PlayerPrefs.GetString("playerName" + gameLevel + i)[j]) - 65];
                             break;
                     }
                 }
@@ -706,12 +706,12 @@ public class MasterScript : MonoBehaviour
         {
             for (int i = 0; i < playablebuttonnumber; i++)
             {
-                temp = Camera.main.ScreenToWorldPoint(new Vector3(swoffset + shoffset * i + playablebuttonsize * i + playablebuttonsize / 2, originalsh - (shoffset * 3 + playablebuttonpositon + shoffset * (j + 1) + playablebuttonsize * j + playablebuttonsize / 2), secondlayer));
+                temp = Camera.main.ScreenToWorldPoint(new Vector3(swoffset + shoffset * i + playablebuttonsize * i + playablebuttonsize / 2, originalsh - (shoffset * 3 + playablebuttonposition + shoffset * (j + 1) + playablebuttonsize * j + playablebuttonsize / 2), secondlayer));
                 UnityEngine.Object.Instantiate(playablebuttonprefab, temp, Quaternion.identity);
-                PlayableButtonScaleScript playablebuttonderiptscript = (PlayableButtonScaleScript)(GameObject.Find("Playable Prefab(Clone)").GetComponent("PlayableButtonScaleScript"));
+                PlayableButtonScaleScript playablebuttonscript = (PlayableButtonScaleScript)(GameObject.Find("Playable Prefab(Clone)").GetComponent("PlayableButtonScaleScript"));
                 PlayableButtonScaleScript.cubepixelx = (int)(playablebuttonsize);
-                playablebuttonderiptscript.name = "playablebutton" + (++count);
-                playablebuttonderiptscript.renderer.material.mainTextureOffset = gameBoard.getNextRandomCharOffset();
+                playablebuttonscript.name = "playablebutton" + (++count);
+                playablebuttonscript.renderer.material.mainTextureOffset = gameBoard.getNextRandomCharOffset();
             }
         }
         GameObject[] Displays = GameObject.FindGameObjectsWithTag("DisplayButton");
