@@ -227,7 +227,7 @@ public class MasterScript : MonoBehaviour
 		timerheight = timerwidth * 180 / 160;
 		timerwoffset = timerwidth / 6 * 2;
         timerdotsize = timerwidth / 6;
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < SettingsScript.TIMER_NUM_OF_DIGITS; i++)
         {
             if (i < 3)
                 timerposition = Camera.main.ScreenToWorldPoint(new Vector3(swoffset + timerwidth / 2 + (timerdotsize + timerwidth) * i, originalsh - (shoffset * 2 + optionsize + timerheight / 2), secondlayer));
@@ -238,13 +238,13 @@ public class MasterScript : MonoBehaviour
             TimerScaleScript timerscript = (TimerScaleScript)(GameObject.Find("Timer Prefab(Clone)").GetComponent("TimerScaleScript"));
             TimerScaleScript.pixelx = (int)timerwidth;
             TimerScaleScript.pixely = (int)timerheight;
-            timerscript.name = "TimerDigit" + i;
+            timerscript.name = SettingsScript.TIMER_OBJECT_PREFIX + i;
         }
         //timer dot
         timerposition = Camera.main.ScreenToWorldPoint(new Vector3(swoffset + timerwidth * 3 + timerdotsize * 2.5f + timerwoffset / 2, originalsh - (shoffset * 2 + optionsize + timerheight - timerwoffset / 2), secondlayer));
 		UnityEngine.Object.Instantiate(timerdotprefab, timerposition, Quaternion.identity);
 		TimerDotScaleScript timerdotscript = (TimerDotScaleScript)(GameObject.Find("Timer Dot Prefab(Clone)").GetComponent("TimerDotScaleScript"));
-		timerdotscript.name = "TimerDigit" + "Dot";
+		timerdotscript.name = SettingsScript.TIMER_OBJECT_PREFIX + "Dot";
 		TimerDotScaleScript.pixelx = (int)timerwoffset;
 		TimerDotScaleScript.pixely = (int)timerwoffset;
 

@@ -21,7 +21,7 @@ public class TimerScript : MonoBehaviour
 
 	public TimerScript ()
 	{
-		timerDigits = new GameObject[5];
+		timerDigits = new GameObject[SettingsScript.TIMER_NUM_OF_DIGITS];
 	}
 
 	public virtual void Start( )
@@ -30,9 +30,9 @@ public class TimerScript : MonoBehaviour
 
 	public virtual void StaticTexture( )
 	{
-		for (var index = 0; index < 5; index++)
+		for (var index = 0; index < SettingsScript.TIMER_NUM_OF_DIGITS; index++)
 		{
-			timerDigits[index] = GameObject.Find("TimerDigit" + index);
+			timerDigits[index] = GameObject.Find(SettingsScript.TIMER_OBJECT_PREFIX + index);
 		}
 		
 		if (masterScript == null)	masterScript = (MasterScript) GameObject.Find("GameMaster").GetComponent("MasterScript");
@@ -93,8 +93,8 @@ public class TimerScript : MonoBehaviour
 		if (counterBoolean == false && counterTotalTime >= 3)
 		{
 			//000.00
-			var now = (int) (MasterScript.gameBoard .getGameTime() * 100);
-			for (var i = 4; i >=  0; i--)
+			var now = (int) (MasterScript.gameBoard .getGameTime() * SettingsScript.TIMER_MINIMAL_DIGIT_SCALE);
+			for (var i = SettingsScript.TIMER_NUM_OF_DIGITS - 1; i >=  0; i--)
 			{
 				timerDigits[i].renderer.material.mainTextureOffset 
 					= SettingsScript.TIMER_PNG_OFFSET[Mathf .FloorToInt(now % 10)];
@@ -103,7 +103,7 @@ public class TimerScript : MonoBehaviour
 		}
 		else
 		{
-			for (var i = 4; i >= 0; i--)
+			for (var i = SettingsScript.TIMER_NUM_OF_DIGITS - 1; i >= 0; i--)
 			{
 				timerDigits[i].renderer.material.mainTextureOffset 
 					= SettingsScript.TIMER_PNG_OFFSET[0];
